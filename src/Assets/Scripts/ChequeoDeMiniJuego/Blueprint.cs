@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -48,14 +49,14 @@ public class Blueprint : MonoBehaviour
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    numpadKeys[(i / 3), (j % 3)] = transform.GetComponentInChildren<Numpad>().Squares[i + j * 3].GetComponent<SpriteRenderer>().sprite == transform.GetComponentInChildren<Numpad>().onSprite;
+                    numpadKeys[i, j] = transform.GetComponentInChildren<Numpad>().Squares[i * 3 + j].GetComponent<SpriteRenderer>().sprite == transform.GetComponentInChildren<Numpad>().onSprite;
                 }
             }
             //Revisa si los datos del numpad son correctos
             if (beep.currentBeep == transform.Find("Beep").GetComponent<SoundCheck>().blueprintBeep
-                && numpad.activeKeys == numpadKeys
-                && perilla.screenNumber == transform.GetComponentInChildren<Password>().password
-                && slider.isUp == transform.GetComponentInChildren<SlidersArray>().slidersArray)
+                && numpad.activeKeys.Cast<bool>().SequenceEqual(numpadKeys.Cast<bool>())
+                && perilla.screenNumber.SequenceEqual(transform.GetComponentInChildren<Password>().password)
+                && slider.isUp.SequenceEqual(transform.GetComponentInChildren<SlidersArray>().slidersArray))
             {
                 for (int i = 0; i < 6; i++)
                 {
