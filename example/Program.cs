@@ -40,8 +40,8 @@ public static class Program
             case "axis" when words.Length == 3 && number && axes.Contains(words[1]):
                 Input.axes[words[1]] = value;
                 return true;
-            case "click" when target != null && target.GetComponent<Button>() != null:
-                target.GetComponent<Button>().onClick.Invoke();
+            case "click" when target?.GetComponent<Button>() is Button button:
+                button.onClick.Invoke();
                 Host.Frame();
                 return true;
             case "show" when words.Length == 1 || target != null:
