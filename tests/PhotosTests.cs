@@ -39,6 +39,15 @@ public class PhotosTests
         Assert.Equal(Count(made, 1, ImageElement.tipoDeImagen.img), score1);
         Assert.Equal(0, score2);
         Assert.Equal(Points(1, 0), Play.Single.points);
+
+        // The same robot plays again: the pictures fall as slowly as in the first game, and its win adds a point.
+        Play.Do("click Next");
+        Play.Until(() => Host.scene != "Lobby", 60);
+        Assert.Equal("Photos", Host.scene);
+        Host.Frame();
+        Assert.Equal(5.5f, ImageElement.addedGravity);
+        Play.Until(() => Host.scene != "Photos", 80);
+        Assert.Equal(Points(2, 0), Play.Single.points);
     }
 
     [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 // Drives the example's scenes by the same typed commands that the start takes.
 public static class Play
 {
-    public const int TempSeed = 1, RulesSeed = 2;
+    public const int TempSeed = 9, RulesSeed = 2;
 
     public static MrSingleton Single => Find<MrSingleton>("MrSingle");
 

@@ -148,6 +148,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        public bool enabled { get; set; } = true;
         public void StartCoroutine(IEnumerator routine) => Host.Step(new Host.Routine { owner = this, steps = routine });
         public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Send(this, methodName));
     }
@@ -206,7 +207,7 @@ namespace UnityEngine
                 }
             Physics.Step();
             foreach (Component c in Live())
-                if (c.started) Send(c, "Update");
+                if (c.started && (c as MonoBehaviour)?.enabled != false) Send(c, "Update");
             foreach (Routine r in routines.ToList())
                 if (frame > r.frame && time >= r.wake - 1e-6) Step(r);
             foreach (GameObject o in doomed) Remove(o);

@@ -22,6 +22,7 @@ public class FotosManager : MonoBehaviour
     void Start()
     {
         single = GameObject.Find("MrSingle").GetComponent<MrSingleton>();
+        ImageElement.addedGravity = 5.5f;
         bool played = false;
         
         for(int i = 0; i < 6; i++)
@@ -57,6 +58,7 @@ public class FotosManager : MonoBehaviour
         if(creator1.TotalImg == 0 && creator2.TotalImg == 0)
         {
             StartCoroutine(EndGame());
+            enabled = false;
         }
     }
 
@@ -65,11 +67,11 @@ public class FotosManager : MonoBehaviour
         yield return new WaitForSeconds(5);
         if(int.Parse(score1.text) > int.Parse(score2.text))
         {
-            single.points[Player1] = 1;
+            single.points[Player1]++;
         }
         else if (int.Parse(score2.text) > int.Parse(score1.text))
         {
-            single.points[Player2] = 1;
+            single.points[Player2]++;
         }
 
         SceneManager.LoadScene("Scores");
