@@ -3,11 +3,11 @@ using UnityEngine;
 public class NumpadManagerScript : MonoBehaviour
 {
     public bool[,] activeKeys;
-    private GameObject[] NumbpadObj;
+    private GameObject[] NumpadObj;
     // Start is called before the first frame update
     void Start()
     {
-        NumbpadObj = GameObject.FindGameObjectsWithTag("Numpad");
+        NumpadObj = GameObject.FindGameObjectsWithTag("Numpad");
 
 
         activeKeys = new bool[3,3];
