@@ -6,7 +6,7 @@ public class Blueprint : MonoBehaviour
 {
     private bool[,] blueprintNumpad;
     private Numpad visualNumpad;
-    private float timeLeft = 90;
+    private float timeLimit = 90;
     private float elapsedTime;
     public NumpadManagerScript numpad;
     public BeepManagerScript beep;
@@ -37,7 +37,7 @@ public class Blueprint : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (elapsedTime >= timeLeft)
+        if (elapsedTime >= timeLimit)
         {
             SceneManager.LoadScene("Scores");
 
