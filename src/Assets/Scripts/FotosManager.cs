@@ -23,18 +23,18 @@ public class FotosManager : MonoBehaviour
     {
         single = GameObject.Find("MrSingle").GetComponent<MrSingleton>();
         ImageElement.addedGravity = 5.5f;
-        bool played = false;
+        bool player1Found = false;
         
         for(int i = 0; i < 6; i++)
         {
-            if(single.playingCharacters[i] && !played)
+            if(single.playingCharacters[i] && !player1Found)
             {
                 Player1 = i;
                 player1Char.GetComponent<SpriteRenderer>().sprite = single.sprites[Player1];
                 player1Char.GetComponent<Animator>().runtimeAnimatorController = single.animators[Player1];
-                played = true;
+                player1Found = true;
             }
-            else if(single.playingCharacters[i] && played)
+            else if(single.playingCharacters[i] && player1Found)
             {
                 Player2 = i;
                 player2Char.GetComponent<SpriteRenderer>().sprite = single.sprites[Player2];
