@@ -42,9 +42,7 @@ public class PhotosTests
 
         // The same robot plays again: the pictures fall as slowly as in the first game, and its win adds a point.
         Play.Do("click Next");
-        Play.Until(() => Host.scene != "Lobby", 60);
-        Assert.Equal("Photos", Host.scene);
-        Host.Frame();
+        Play.FromLobby("Photos");
         Assert.Equal(5.5f, ImageElement.addedGravity);
         Play.Until(() => Host.scene != "Photos", 80);
         Assert.Equal(Points(2, 0), Play.Single.points);

@@ -35,6 +35,12 @@ public static class Play
     {
         Start(seed);
         Do("click Character1", "click Character2", "click Character3", "click Character4", "click Start");
+        FromLobby(game);
+    }
+
+    // Lets the lobby send the chosen robots to its game and starts it.
+    public static void FromLobby(string game)
+    {
         Until(() => Host.scene != "Lobby", 60);
         Assert.Equal(game, Host.scene);
         Host.Frame();
